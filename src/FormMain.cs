@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Net;
@@ -19,7 +20,7 @@ namespace dummyReader {
         /// Placeholders: {0} user key, {1} private key, {2} media source taken from a traffic_tag
         /// value. The response body is stored as the feed name exactly as returned.
         /// </summary>
-        const string URL_FETCH = "https://api.wetmet.net/mediaapi/geturl.php?user_key={0}&private_key={1}&media_source={2}&media_item=current&media_extension=mp4";
+        static readonly string URL_FETCH = ConfigurationManager.AppSettings["URL_FETCH"];
 
         private string instanceName = string.Empty;
         private string originalInstanceName = string.Empty;
@@ -370,6 +371,7 @@ namespace dummyReader {
         private void backgroundWorkerDatafeed_DoWork(object sender, DoWorkEventArgs e) {
             DBInit();
             if (!DBConnect()) {
+                errMsg = "Could not connect to database.";
                 return;
             }
             try {
