@@ -250,7 +250,8 @@ namespace dummyReader {
         }
 
         /// <summary>
-        /// The timer and Read Now run only when the database is OK and the instance is enabled.
+        /// The timer and Read Now run only when the database is OK and the instance is enabled, and
+        /// wait for a running read to complete.
         /// </summary>
         private void ToggleEnabledStatus(bool ok) {
             enabled = ok;
@@ -267,7 +268,7 @@ namespace dummyReader {
                     agentStatus.HeartBeat(true, "Datafeed Inactive", clockInterval);
                 }
             }
-            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled;
+            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled && !bgWorkerDatafeed.IsBusy;
         }
 
         /// <summary>
@@ -301,7 +302,7 @@ namespace dummyReader {
                 agentStatus = new AgentStatus();
                 pictureBoxDBStatus.Image = imageListStatus.Images[1];
             }
-            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled;
+            timerDatafeed.Enabled = radButtonReadNow.Enabled = dbOK && enabled && !bgWorkerDatafeed.IsBusy;
         }
 
         //****gui events*******

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using dummyReader;
+using MySql.Data.MySqlClient;
 using Telerik.WinControls.UI;
 using Xunit;
 using static tests.Helpers;
@@ -56,6 +57,31 @@ namespace tests {
             string status = ReadNow(Local("Lost"), "wrong");
             Assert.DoesNotContain("successfully", status);
             Assert.Contains("Could not connect to database.", status);
+        }
+
+        [Fact]
+        public void OpeningCheckOrDatabaseTestDuringReadLeavesReadNowOff() {
+            Instance instance = Local("Busy");
+            instance.enabled = true;
+            FormMain form = new FormMain();
+            form.Settings(instance);
+            RadButton readNow = Field<RadButton>(form, "radButtonReadNow");
+            using (MySqlConnection hold = new MySqlConnection(ConnectString + ";pooling=false")) {
+                hold.Open();
+                // The read waits on this lock until hold closes, so the worker is still busy
+                // during both checks.
+                new MySqlCommand("LOCK TABLES traffic_tag WRITE", hold).ExecuteNonQuery();
+                form.Show();
+                readNow.PerformClick();
+                Pump(() => Field<PictureBox>(form, "pictureBoxDBStatus").Image != null);
+                Assert.False(readNow.Enabled);
+                Field<RadPageView>(form, "radPageViewMain").SelectedTab = Field<RadPageViewPage>(form, "radPageSetup");
+                OnDialog(dialog => dialog.Close());
+                Field<RadButton>(form, "radButtonTestDBConnect").PerformClick();
+                Assert.False(readNow.Enabled);
+            }
+            Pump(() => readNow.Enabled);
+            Close(form);
         }
     }
 }
