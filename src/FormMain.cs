@@ -355,10 +355,10 @@ namespace dummyReader {
                 ErrorLog.Log(ErrorLogType.Error, string.Format("{0}: {1}", instanceName, errMsg));
             }
             textBoxStatus.Text = string.Format("{0}  {1}", DateTime.Now.ToLongTimeString(), errMsg);
-            // The countdown restarts only if the instance is still enabled, so pausing during a
-            // read leaves the timer stopped.
+            // The countdown is reset, but restarts only if the instance is still enabled and its
+            // database OK; a later check or Play starts it from the full interval.
+            clockSeconds = clockInterval * 60;
             if (dbOK && enabled) {
-                clockSeconds = clockInterval * 60;
                 timerDatafeed.Start();
                 radButtonReadNow.Enabled = true;
             }
